@@ -102,8 +102,8 @@ public class danceCombinations : MonoBehaviour
 				movesSofar.Insert(movesSofar.Count/2, proposedMove);
 
 
-				// Middle and start inserts keep the previous expected move; on the first round
-				// nextMove may still be empty, so the fallback below picks proposedMove.
+				// Middle and start inserts keep the previous expected move; after a start or restart
+				// nextMove is empty, so the fallback below picks proposedMove.
 				newNextMove = nextMove;
 				break;
 			case 2:
@@ -141,6 +141,7 @@ public class danceCombinations : MonoBehaviour
 	{
 		score = 0;
 		movesSofar.Clear();
+		nextMove = string.Empty;
 		// Clearing before NextMove leaves the list with exactly two moves after a restart.
 		NextMove();
 	}
