@@ -224,7 +224,7 @@ public class danceCombinations : MonoBehaviour
 
 	void splosion(GameObject sprite)
 	{
-		GameObject splosion =  Instantiate(sprite, new Vector3( Random.Range(-3, 3), Random.Range(-3, 3), -1 ), Quaternion.identity ) as GameObject;
+		Instantiate(sprite, new Vector3( Random.Range(-3, 3), Random.Range(-3, 3), -1 ), Quaternion.identity );
 
 	}
 }
