@@ -156,7 +156,7 @@ public class danceCombinations : MonoBehaviour
 
 	public void jump()
 	{
-		if(("jump" == nextMove))
+		if("jump" == nextMove)
 		{
 			Success();
 		}
@@ -169,7 +169,7 @@ public class danceCombinations : MonoBehaviour
 
 	public void shake()
 	{
-		if(("shake" == nextMove))
+		if("shake" == nextMove)
 		{
 			Success();
 		}
@@ -181,7 +181,7 @@ public class danceCombinations : MonoBehaviour
 
 	public void shimmy()
 	{
-		if(("shimmy" == nextMove))
+		if("shimmy" == nextMove)
 		{
 			Success();
 		}
@@ -193,7 +193,7 @@ public class danceCombinations : MonoBehaviour
 
 	public void kick()
 	{
-		if(("kick" == nextMove))
+		if("kick" == nextMove)
 		{
 			Success();
 		}
