@@ -79,8 +79,8 @@ public class danceCombinations : MonoBehaviour
 	void NextMove()
 	{
 	
-		// Random.Range with ints excludes the upper bound, so 4 yields indices 0 to 3.
-		string proposedMove = moves[Random.Range(0, 4)];
+		// Random.Range with ints excludes the upper bound, so any index of moves can come up.
+		string proposedMove = moves[Random.Range(0, moves.Length)];
 
 		string newNextMove = string.Empty;
 		int next = Random.Range(0, 4);
